@@ -347,6 +347,7 @@ public class SplashScripts : GSSNetworkHandlerDelegate {
     {
         if (!GssAdSdk.TenlogixAds.tenlogixAdsSdk_initialized)
         {
+            GssAdSdk.TenlogixAds.setConfig(false, "com.studio.example", "Game", "1.0", new NetworkHandler(this), GssAdSdk.TenlogixAds.ORIENTATION_PORTRAIT);
         }
 
     }
