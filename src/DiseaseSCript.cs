@@ -165,7 +165,7 @@ public class DiseaseSCript : MonoBehaviour {
 
 	public void homeClicked(GameObject image)
 	{
-		MSState.audioClipSound (0,0);
+		MSState.audioClipSound (1,0);
 		// Static state is reset before the scene change so the selection screen starts fresh.
 		StaticVariables.resetVariables ();
 		StartCoroutine ("homeClickedStart");

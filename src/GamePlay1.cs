@@ -170,7 +170,7 @@ public class GamePlay1 : MonoBehaviour {
 
 	public void homeClicked(GameObject image)
 	{
-		MSState.audioClipSound (0,0);
+		MSState.audioClipSound (1,0);
 		StaticVariables.resetVariables ();
 		StartCoroutine ("homeClickedStart");
 	}
