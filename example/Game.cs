@@ -14,6 +14,7 @@ public class Game
 	internal readonly Dictionary<GameObject, Action> clicks = new Dictionary<GameObject, Action>();
 	internal readonly HashSet<GameObject> tools = new HashSet<GameObject>();
 	internal TouchTools touchTools;
+	RectTransform pressed;
 
 	public Game(TextWriter log, int? seed = null)
 	{
@@ -29,8 +30,8 @@ public class Game
 	}
 
 	/// <summary>
-	/// Presses the object: its wired handlers run, unless its Button is not interactable. Then one
-	/// frame.
+	/// Presses the object in one frame: its wired handlers run, unless its Button is not
+	/// interactable.
 	/// </summary>
 	public void Click(string name)
 	{
@@ -42,44 +43,74 @@ public class Game
 		Button button = obj.GetComponent<Button>();
 		if (clicks.TryGetValue(obj, out Action handler) && (button == null || button.interactable))
 		{
-			handler();
+			Engine.Step(handler);
 		}
-		Engine.Step();
+		else
+		{
+			Engine.Step();
+		}
 	}
 
 	/// <summary>
 	/// Presses a tool button, moves the pointer onto the target and back to the button that many
-	/// times with a frame after each move, then releases it.
+	/// times, a frame each, then releases it.
 	/// </summary>
 	public void Drag(string tool, string target, int times = 1)
 	{
-		GameObject button = Named(tool, false);
 		GameObject goal = Named(target, false);
-		if (button == null || goal == null)
+		if (goal == null || !Press(tool))
 		{
 			return;
+		}
+		Vector3 start = pressed.position;
+		for (int i = 0; i < times; i++)
+		{
+			Move(goal.transform.position);
+			Move(start);
+		}
+		Release();
+	}
+
+	/// <summary>
+	/// Puts the pointer down on a tool button (TouchTools.BeginDrag) in one frame.
+	/// </summary>
+	public bool Press(string tool)
+	{
+		GameObject button = Named(tool, false);
+		if (button == null)
+		{
+			return false;
 		}
 		if (!tools.Contains(button))
 		{
 			Engine.Write(tool + " is not a tool button");
-			return;
+			return false;
 		}
-		RectTransform rect = (RectTransform)button.transform;
-		Vector3 start = rect.position;
-		Input.mousePosition = start;
-		touchTools.BeginDrag(rect);
-		for (int i = 0; i < times; i++)
-		{
-			MovePointer(goal.transform.position, rect);
-			MovePointer(start, rect);
-		}
-		touchTools.EndDeag(rect);
-		Engine.Step();
+		pressed = (RectTransform)button.transform;
+		Input.mousePosition = pressed.position;
+		Engine.Step(() => touchTools.BeginDrag(pressed));
+		return true;
 	}
 
 	/// <summary>
-	/// Pulls the syringe's handle: that many pointer moves, each lower than the last, with a frame
-	/// after each.
+	/// Moves the pressed pointer there (TouchTools.Drag) in one frame.
+	/// </summary>
+	public void Move(Vector3 to)
+	{
+		Input.mousePosition = to;
+		Engine.Step(() => touchTools.Drag(pressed));
+	}
+
+	/// <summary>
+	/// Lifts the pointer (TouchTools.EndDeag) in one frame.
+	/// </summary>
+	public void Release()
+	{
+		Engine.Step(() => touchTools.EndDeag(pressed));
+	}
+
+	/// <summary>
+	/// Pulls the syringe's handle: that many pointer moves, each lower than the last, a frame each.
 	/// </summary>
 	public void DragHandle(int moves)
 	{
@@ -92,8 +123,7 @@ public class Game
 		for (int i = 1; i <= moves; i++)
 		{
 			Input.mousePosition = new Vector3(at.x, at.y - i, 0);
-			touchTools.injectionFillingDrag((RectTransform)handle.transform);
-			Engine.Step();
+			Engine.Step(() => touchTools.injectionFillingDrag((RectTransform)handle.transform));
 		}
 	}
 
@@ -110,8 +140,7 @@ public class Game
 		Input.mousePosition = obj.transform.position;
 		for (int i = 0; i < frames; i++)
 		{
-			Engine.SendMessage(obj, "OnMouseDrag");
-			Engine.Step();
+			Engine.Step(() => Engine.SendMessage(obj, "OnMouseDrag"));
 		}
 	}
 
@@ -219,13 +248,6 @@ public class Game
 			return 1;
 		}
 		return int.TryParse(words[at], out int count) ? count : -1;
-	}
-
-	void MovePointer(Vector3 to, RectTransform rect)
-	{
-		Input.mousePosition = to;
-		touchTools.Drag(rect);
-		Engine.Step();
 	}
 
 	GameObject Named(string name, bool includeInactive)

@@ -83,11 +83,11 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// One frame: Start pending scripts, triggers, Update, coroutines whose wait is over,
-		/// invokes that are due, LateUpdate, then the end of the frame (destroys, then a level
-		/// load).
+		/// One frame: Start pending scripts, triggers, the host's input, Update, coroutines whose
+		/// wait is over, invokes that are due, LateUpdate, then the end of the frame (destroys,
+		/// then a level load).
 		/// </summary>
-		public static void Step()
+		public static void Step(Action input = null)
 		{
 			frame++;
 			foreach (MonoBehaviour script in Active<MonoBehaviour>())
@@ -99,6 +99,17 @@ namespace UnityEngine
 				}
 			}
 			Triggers();
+			if (input != null)
+			{
+				try
+				{
+					input();
+				}
+				catch (Exception e)
+				{
+					Report(e);
+				}
+			}
 			foreach (MonoBehaviour script in Active<MonoBehaviour>())
 			{
 				if (script.started && script.enabled && Alive(script))

@@ -56,6 +56,10 @@ namespace UnityEngine
 
 		internal static Vector3 Lerp(Vector3 a, Vector3 b, float t)
 		{
+			if (t >= 1)
+			{
+				return b;
+			}
 			return new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
 		}
 
