@@ -48,7 +48,7 @@ namespace UnityEngine
 		/// <summary>
 		/// Game time in seconds since the last Reset.
 		/// </summary>
-		public static double time
+		internal static double time
 		{
 			get { return frame * (double)FrameTime; }
 		}
