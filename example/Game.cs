@@ -204,7 +204,8 @@ public class Game
 			return true;
 		}
 		string command = words[0];
-		int count = Count(words, command == "rub" || (command == "drag" && words.Length > 1 && words[1] == "handle") ? 2 : 3);
+		bool handle = command == "drag" && words.Length > 1 && words[1] == "handle";
+		int count = Count(words, command == "rub" || handle ? 2 : 3);
 		if (command == "quit" && words.Length == 1)
 		{
 			Quit();
@@ -214,7 +215,7 @@ public class Game
 		{
 			Click(words[1]);
 		}
-		else if (command == "drag" && words.Length >= 2 && words[1] == "handle" && words.Length <= 3 && count > 0)
+		else if (handle && words.Length <= 3 && count > 0)
 		{
 			DragHandle(count);
 		}

@@ -49,19 +49,17 @@ static class Scenes
 		splash.logo.transform.localScale = new Vector3(0, 0, 0);
 		Grow(splash.logo, 0, 1.25f, 0.23f);
 		Slide(splash.logo, new Vector2(0, 330), new Vector2(0, 300), 0.5f);
-		splash.rateUs = Pressable(game, Make("rateUs", canvas), null);
-		splash.more = Pressable(game, Make("more", canvas), null);
-		splash.play = Pressable(game, Make("play", canvas), () => splash.PlayClicked(splash.play));
-		game.clicks[splash.rateUs] = () =>
+		splash.rateUs = Pressable(game, Make("rateUs", canvas), () =>
 		{
 			splash.rateUsAnimationStart();
 			splash.RateClicked(splash.rateUs);
-		};
-		game.clicks[splash.more] = () =>
+		});
+		splash.more = Pressable(game, Make("more", canvas), () =>
 		{
 			splash.moreAnimationStart();
 			splash.MoreClicked(splash.more);
-		};
+		});
+		splash.play = Pressable(game, Make("play", canvas), () => splash.PlayClicked(splash.play));
 		for (int i = 1; i <= 3; i++)
 		{
 			Make("rateUsPart" + i, splash.rateUs.transform);
