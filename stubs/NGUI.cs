@@ -135,7 +135,7 @@ public class TweenPosition : UITweener
 
 public class TweenScale : UITweener
 {
-	public Vector3 from, to;
+	public Vector3 from = new Vector3(1, 1, 1), to = new Vector3(1, 1, 1);
 
 	protected override void Apply(float f)
 	{

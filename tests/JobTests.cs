@@ -270,8 +270,9 @@ public class JobTests
 		Assert.Equal(0.12f, Image("bar").fillAmount, 3);
 		Assert.True(play.Seen(3, () => Sprite("character1_1") == face + "smile"));
 		play.Run("drag sprayIcon tattoo1 7");
-		Assert.True(play.Seen(1, () => Obj("applause").transform.localScale.x > 0.9f));
-		play.Run("wait 1.5");
+		Assert.True(play.Seen(0.5f, () => Obj("applause").transform.localScale.x > 0.9f));
+		Assert.Equal(1, Obj("applause").transform.localScale.x, 3);
+		play.Run("wait 2");
 		Near(-122, 706, At("BarBg"));
 		Assert.Equal(0, Image("bar").fillAmount);
 
