@@ -432,6 +432,9 @@ public class CollisionScript : MonoBehaviour {
 						collisionObject.GetComponent<TweenPosition> ().to = new Vector2 (57, -420);
 						collisionObject.GetComponent<TweenPosition> ().duration = 3;
 						collisionObject.GetComponent<TweenPosition> ().enabled = true;
+						// Adds 0.01 fill every 0.05 s, so an empty bandage fills in about 100 ticks,
+						// roughly 5 s. Started on the first entry only, like the tween.
+						InvokeRepeating ("BandageAnimation", 0.05f, 0.05f);
 					}
 				} 
 				else if (StaticVariables.randomBodyPart == 2) {
@@ -443,12 +446,9 @@ public class CollisionScript : MonoBehaviour {
 						collisionObject.GetComponent<TweenPosition> ().to = new Vector2 (-40, -39);
 						collisionObject.GetComponent<TweenPosition> ().duration = 3;
 						collisionObject.GetComponent<TweenPosition> ().enabled = true;
+						InvokeRepeating ("BandageAnimation", 0.05f, 0.05f);
 					}
 				}
-
-				// Adds 0.01 fill every 0.05 s, so an empty bandage fills in about 100 ticks,
-				// roughly 5 s.
-				InvokeRepeating ("BandageAnimation", 0.05f, 0.05f);
 
 			}
 			}
@@ -1431,6 +1431,7 @@ public class CollisionScript : MonoBehaviour {
 		image.GetComponent<TweenScale> ().enabled = true;
 		yield return  new WaitForSeconds (0.2f);
 		Destroy (image.GetComponent<TweenScale> ());
+		yield return  new WaitForSeconds (0.01f);
 
 		image.AddComponent<TweenScale> ();
 		image.GetComponent<TweenScale> ().from = new Vector3 (1.2f, 1.2f, 1.2f);
@@ -1470,6 +1471,7 @@ public class CollisionScript : MonoBehaviour {
 		image.GetComponent<TweenScale> ().enabled = true;
 		yield return  new WaitForSeconds (0.2f);
 		Destroy (image.GetComponent<TweenScale> ());
+		yield return  new WaitForSeconds (0.01f);
 
 		image.AddComponent<TweenScale> ();
 		image.GetComponent<TweenScale> ().from = new Vector3 (0.94f, 0.94f, 0.94f);

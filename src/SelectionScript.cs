@@ -79,14 +79,16 @@ public class SelectionScript : MonoBehaviour {
 	/// <summary>
 	/// Rotates the carousel one step. StaticVariables.rightClick (0 to 3) records which of the four
 	/// layouts is current and wraps from 3 back to 0. For example, from state 0, character2 moves
-	/// to slot 0 and character1 goes to slot 3.
+	/// to slot 0 and character1 goes to slot 3. leftClick is then set to the same layout as
+	/// LefttClicked counts it.
 	/// </summary>
 	public void RightClicked(GameObject obj)
 	{
 		MSState.audioClipSound (1, 0f);
-		// The arrow stays disabled until DestroyCharacterTweens re-enables it. This stops a second
+		// Both arrows stay disabled until DestroyCharacterTweens re-enables them. This stops a second
 		// click from adding another TweenPosition while one is still running.
 		obj.GetComponent<UnityEngine.UI.Button>().interactable=false;
+		GameObject.Find("left").GetComponent<UnityEngine.UI.Button>().interactable=false;
 		if(StaticVariables.rightClick==0)
 		{
 			InvokeRepeating("eyeCloseAnimation2", 1, 3);
@@ -266,16 +268,19 @@ public class SelectionScript : MonoBehaviour {
 			StaticVariables.rightClick=0;
 			StartCoroutine("DestroyCharacterTweens", obj.gameObject);
 		}
+		StaticVariables.leftClick=(4-StaticVariables.rightClick)%4;
 	}
 	/// <summary>
-	/// Mirror of RightClicked in the other direction, tracked by the separate
-	/// StaticVariables.leftClick counter. From state 0 it brings character4 to the front.
+	/// Mirror of RightClicked in the other direction, tracked by StaticVariables.leftClick, which
+	/// counts the layouts the other way round (leftClick is (4 - rightClick) % 4, and each click
+	/// keeps the two in step). From state 0 it brings character4 to the front.
 	/// </summary>
 	public void LefttClicked(GameObject obj)
 	{
 		MSState.audioClipSound (1, 0f);
 
 		obj.GetComponent<UnityEngine.UI.Button>().interactable=false;
+		GameObject.Find("right").GetComponent<UnityEngine.UI.Button>().interactable=false;
 		if(StaticVariables.leftClick==0)
 		{
 			InvokeRepeating("eyeCloseAnimation4", 1, 3);
@@ -445,11 +450,12 @@ public class SelectionScript : MonoBehaviour {
 			StaticVariables.leftClick=0;
 			StartCoroutine("DestroyCharacterTweens", obj.gameObject);
 		}
+		StaticVariables.rightClick=(4-StaticVariables.leftClick)%4;
 	}
 	
 	/// <summary>
 	/// Waits 0.3 s, longer than the 0.2 s tweens, so the characters reach their slots before the
-	/// tweens are removed; then it re-enables the clicked arrow.
+	/// tweens are removed; then it re-enables both arrows.
 	/// </summary>
 	IEnumerator DestroyCharacterTweens(GameObject obj)
 	{
@@ -459,6 +465,7 @@ public class SelectionScript : MonoBehaviour {
 		Destroy(character3.GetComponent<TweenPosition>());
 		Destroy(character4.GetComponent<TweenPosition>());
 		obj.GetComponent<UnityEngine.UI.Button>().interactable=true;
+		GameObject.Find(obj.name=="right"?"left":"right").GetComponent<UnityEngine.UI.Button>().interactable=true;
 	}
 	
 	/// <summary>

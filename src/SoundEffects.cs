@@ -1,9 +1,11 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 public class SoundEffects : MonoBehaviour
 {
     public AudioClip applyingGel, tap, chime, cottonBud, injection, laser1, laser2, popupSound,charSelect,spray,woop,beep;
     int number;
+    Queue<int> numbers = new Queue<int>();
     // Use this for initialization
     void Start()
     {
@@ -15,17 +17,18 @@ public class SoundEffects : MonoBehaviour
 
     }
     /// <summary>
-    /// Stores the clip number in a single field, so a second call made before the first delay has
-    /// elapsed overwrites it and both plays use the later number.
+    /// Queues the clip number, so a second call made before the first delay has elapsed plays its
+    /// own clip after the first. Every caller passes the same delay, so the plays come in call order.
     /// </summary>
     public void audioClipSound(int no, float delay)
     {
-        number = no;
+        numbers.Enqueue(no);
         Invoke("audioplaysound", delay);
     }
 
     public void audioplaysound()
     {
+        number = numbers.Dequeue();
         // A Sound value of 0 means sound is on; a missing key also reads as 0, so sound defaults
         // to on.
         if (PlayerPrefs.GetInt("Sound") == 0)

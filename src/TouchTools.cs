@@ -35,6 +35,12 @@ public class TouchTools : MonoBehaviour {
     /// </summary>
     public void BeginDrag(RectTransform image)
     {
+        // A tool grabbed again within 0.2 s of its release keeps its pending DisableImage from
+        // hiding it mid-drag.
+        if (image.tag != "NotMove")
+        {
+            StopCoroutine("DisableImage");
+        }
         // Only the spray tools play sound 10 and turn on emission of their first child's particle
         // system.
         if (image.name == "sprayIcon" && image.tag != "NotMove")

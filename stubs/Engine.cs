@@ -32,6 +32,7 @@ namespace UnityEngine
 		class Routine
 		{
 			public MonoBehaviour owner;
+			public string method;
 			public IEnumerator body;
 			public double resume;
 		}
@@ -267,10 +268,15 @@ namespace UnityEngine
 			IEnumerator body = Run(owner, method, args) as IEnumerator;
 			if (body != null)
 			{
-				Routine routine = new Routine { owner = owner, body = body };
+				Routine routine = new Routine { owner = owner, method = method, body = body };
 				routines.Add(routine);
 				Advance(routine);
 			}
+		}
+
+		internal static void StopRoutines(MonoBehaviour owner, string method)
+		{
+			routines.RemoveAll(r => ReferenceEquals(r.owner, owner) && r.method == method);
 		}
 
 		internal static void Schedule(MonoBehaviour owner, string method, float delay, float repeat)

@@ -177,6 +177,14 @@ namespace UnityEngine
 			Engine.StartRoutine(this, methodName, value);
 		}
 
+		/// <summary>
+		/// Ends every running coroutine of that name on this script.
+		/// </summary>
+		public void StopCoroutine(string methodName)
+		{
+			Engine.StopRoutines(this, methodName);
+		}
+
 		public void Invoke(string methodName, float time)
 		{
 			Engine.Schedule(this, methodName, time, 0);

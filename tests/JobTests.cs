@@ -68,7 +68,9 @@ public class JobTests
 		Play play = new Play();
 		play.Run("click play", "wait 0.6", "click right");
 		Assert.False(Obj("right").GetComponent<Button>().interactable);
-		play.Run("click right", "wait 0.3");
+		Assert.False(Obj("left").GetComponent<Button>().interactable);
+		// Neither arrow starts a second rotation while the characters move.
+		play.Run("click right", "click left", "wait 0.3");
 		Assert.Equal(1, StaticVariables.rightClick);
 		Assert.True(Obj("right").GetComponent<Button>().interactable);
 		Near(0, -247, At("character2"));
@@ -83,6 +85,10 @@ public class JobTests
 		string eyes = "2- Selection Screen/charactersSelection/eyeCloseSelection/eyeClose";
 		Assert.True(play.Seen(3, () => Sprite("character2") == eyes + "2"));
 		Assert.False(play.Seen(3, () => Sprite("character1") == eyes + "1"));
+		// Left undoes right: character1 comes back to the front.
+		play.Run("click left", "wait 0.4");
+		Near(0, -247, At("character1"));
+		Near(-187, -361, At("character2"));
 	}
 
 	[Fact]
