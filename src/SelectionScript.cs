@@ -79,8 +79,7 @@ public class SelectionScript : MonoBehaviour {
 	/// <summary>
 	/// Rotates the carousel one step. StaticVariables.rightClick (0 to 3) records which of the four
 	/// layouts is current and wraps from 3 back to 0. For example, from state 0, character2 moves
-	/// to slot 0 and character1 goes to slot 3. leftClick is then set to the same layout as
-	/// LefttClicked counts it.
+	/// to slot 0 and character1 goes to slot 3. It then sets leftClick to the same layout.
 	/// </summary>
 	public void RightClicked(GameObject obj)
 	{
