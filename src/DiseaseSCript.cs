@@ -23,7 +23,7 @@ public class DiseaseSCript : MonoBehaviour {
 	/// </summary>
 	string fullText1 = "Hi! My name is "+StaticVariables.namesArray[StaticVariables.characterSelect - 1]+", please remove tattoo from my face because my new employers are strict about 'No Visible Tattoos' policy.";           
 	string fullText2 = "Hi! My name is "+StaticVariables.namesArray[StaticVariables.characterSelect - 1]+", I want to remove tattoo from my hand beacause it's fading out and i am out of time for frequent touch ups..";           
-	float wordsPerSecond = 2f;
+	float charactersPerSecond = 2f;
 
 	// Use this for initialization
 	void Start () 
@@ -39,15 +39,15 @@ public class DiseaseSCript : MonoBehaviour {
 	void Update () 
 	{
 		if (textAnimBool == true) {
-			// The factor 5 speeds the reveal: after one second timeElapsed is 5, and GetWords
+			// The factor 5 speeds the reveal: after one second timeElapsed is 5, and GetCharacters
 			// receives 10.
 			timeElapsed += Time.deltaTime*5f;
 			// Any value other than 1 shows the hand text, even though GamePlay1 handles only 1 and
 			// 2.
 			if (StaticVariables.randomBodyPart == 1) {
-				GameObject.Find ("diseaseText").GetComponent<Text> ().text = GetWords (fullText1, timeElapsed * wordsPerSecond);
+				GameObject.Find ("diseaseText").GetComponent<Text> ().text = GetCharacters (fullText1, timeElapsed * charactersPerSecond);
 			} else {
-				GameObject.Find ("diseaseText").GetComponent<Text> ().text = GetWords (fullText2, timeElapsed * wordsPerSecond);
+				GameObject.Find ("diseaseText").GetComponent<Text> ().text = GetCharacters (fullText2, timeElapsed * charactersPerSecond);
 			}
 		}
 	}
@@ -118,16 +118,15 @@ public class DiseaseSCript : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Despite the name, wordCount counts characters: with a count of 10 the first 10 characters
-	/// are returned. A count of 0 or less returns an empty string.
+	/// With a count of 10 the first 10 characters are returned. A count of 0 or less returns an
+	/// empty string.
 	/// </summary>
-	string GetWords(string text, float wordCount)
+	string GetCharacters(string text, float characterCount)
 	{
-		float x = wordCount;
 		for (int i = 0; i < text.Length; i++) {
 
-			x--;
-			if (x <= 0) {
+			characterCount--;
+			if (characterCount <= 0) {
 				return text.Substring(0, i);
 			}
 			else if (i == text.Length-1 && nextBool == false) {
